@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Reuses the Achivment component on the singleton object, adding one only when it is absent.
+/// </summary>
+public class AchievmentManager : Singleton<Achivment> {
+						
+						//////////////////////
+						// achieve definitions
+						///////////////////
+	public Achivment achievement;
+						
+
+						void Awake()
+						{
+							achievement = Singleton<Achivment>.Instance.GetOrAddComponent<Achivment>();
+						}
+						
+						protected AchievmentManager(){}
+}

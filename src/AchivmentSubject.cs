@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Behaves exactly as Subject.
+/// </summary>
+public class AchivmentSubject : Subject {
+		
+}

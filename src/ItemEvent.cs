@@ -1,0 +1,90 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Collectible: on pickup a floating label plays, and when its tween ends both the object and the
+/// label are destroyed.
+/// </summary>
+public class ItemEvent : MonoBehaviour {
+
+				#region options
+				protected const string JUGADOR_TAG = "Jugador";
+				public GameObject label;
+				protected GameObject _label;
+				protected UILabel _textlabel;
+				protected TweenPosition _tweenPosition;
+		
+				protected int current;
+				protected string _code;
+				#endregion
+
+
+
+				/// <summary>
+				/// Generate items
+				/// </summary>
+				public void generate(string _c)
+				{	// instanciate
+						_label = (GameObject)Instantiate(label, Vector3.zero, Quaternion.identity);
+						  // access to the UI label
+						_textlabel = _label.GetComponent<UILabel>();
+						// set the defaul behaviour
+						_tweenPosition = _label.GetComponent<TweenPosition>();
+						// define the behaviour when a label is finished
+						List<EventDelegate> OnFinishedEvents = new List<EventDelegate>();
+						// item() runs when the tween finishes, removing this object and its label
+						// copy.
+						OnFinishedEvents.Add( new EventDelegate(item ) );
+						// set the callback method for the tween position
+						_tweenPosition.onFinished = OnFinishedEvents;
+						// define an item code;
+						_code = _c;
+						
+				}
+
+				/// <summary>
+				/// Colleceted the specified item.
+				/// </summary>
+				/// <param name="item">Item.</param>
+				protected void colleceted(string item)
+				{ // play animation
+						_textlabel.enabled = true;
+						_tweenPosition.enabled = true;
+						
+						// disable collider
+						collider.enabled = false;
+						// disable renderer
+						renderer.enabled = false;
+						// increment collected ball
+						int latest =  PlayerPrefs.GetInt(item + EventFrenezyElement.LEVEL + Application.loadedLevel);
+						// Per-level counter key, e.g. achievement_candy_frenzy + LEVEL + 3;
+						// CandyFrenezy reads this same key to skip collected candies.
+						PlayerPrefs.SetInt(item + EventFrenezyElement.LEVEL + Application.loadedLevel, latest+ 1);
+						// set collected ball for level
+						PlayerPrefs.SetInt(_code , 1);
+						// Adds each level's count for indices 0 to 9 to current; e.g. 2 on level 1
+						// and 3 on level 4 add 5.
+						for(int i = 0,L = 10;i < L ; i++){
+									current += PlayerPrefs.GetInt(item + EventFrenezyElement.LEVEL +  i);
+						}
+					  
+				}
+
+
+
+				/// <summary>
+				/// Item this instance.
+				/// </summary>
+				public void item()
+				{
+						// apaguese
+						label.GetComponent<UILabel>().enabled = false;
+						label.GetComponent<TweenPosition>().enabled = false;
+						// destroy
+						Destroy (gameObject);
+						// Destroy takes effect at the end of the frame, so the component and then
+						// its GameObject are removed together after this call.
+						Destroy (_textlabel);
+						Destroy (_label);
+				}
+}
