@@ -32,17 +32,18 @@ public class AchievementStars : Observer {
 			// The flag is saved before any unlock so that the replay can resend it.
 			PlayerPrefs.SetInt(evento, 1);		    	
 			leastStar = PlayerPrefs.GetInt(AchivmentList.STARS_3_1_COMPLETED) == 1;
-			leastStar = PlayerPrefs.GetInt(AchivmentList.STARS_3_2_COMPLETED) == 1;
-			leastStar = PlayerPrefs.GetInt(AchivmentList.STARS_3_3_COMPLETED) == 1;
-			leastStar = PlayerPrefs.GetInt(AchivmentList.STARS_3_4_COMPLETED) == 1;
-			leastStar = PlayerPrefs.GetInt(AchivmentList.STARS_3_5_COMPLETED) == 1;
-			leastStar = PlayerPrefs.GetInt(AchivmentList.STARS_3_6_COMPLETED) == 1;
-			leastStar = PlayerPrefs.GetInt(AchivmentList.STARS_3_7_COMPLETED) == 1;
-			leastStar = PlayerPrefs.GetInt(AchivmentList.STARS_3_8_COMPLETED) == 1;
-			leastStar = PlayerPrefs.GetInt(AchivmentList.STARS_3_9_COMPLETED) == 1;
-			leastStar = PlayerPrefs.GetInt(AchivmentList.STARS_3_10_COMPLETED) == 1;
+			leastStar = leastStar && PlayerPrefs.GetInt(AchivmentList.STARS_3_2_COMPLETED) == 1;
+			leastStar = leastStar && PlayerPrefs.GetInt(AchivmentList.STARS_3_3_COMPLETED) == 1;
+			leastStar = leastStar && PlayerPrefs.GetInt(AchivmentList.STARS_3_4_COMPLETED) == 1;
+			leastStar = leastStar && PlayerPrefs.GetInt(AchivmentList.STARS_3_5_COMPLETED) == 1;
+			leastStar = leastStar && PlayerPrefs.GetInt(AchivmentList.STARS_3_6_COMPLETED) == 1;
+			leastStar = leastStar && PlayerPrefs.GetInt(AchivmentList.STARS_3_7_COMPLETED) == 1;
+			leastStar = leastStar && PlayerPrefs.GetInt(AchivmentList.STARS_3_8_COMPLETED) == 1;
+			leastStar = leastStar && PlayerPrefs.GetInt(AchivmentList.STARS_3_9_COMPLETED) == 1;
+			leastStar = leastStar && PlayerPrefs.GetInt(AchivmentList.STARS_3_10_COMPLETED) == 1;
 			
-			// When true, the all-stars and level-10 achievements are unlocked in place of evento.
+			// leastStar is true only when all ten levels have their three-star flag; then the
+			// all-stars and level-10 achievements are unlocked in place of evento.
 			// If the first unlock throws, the second is skipped.
 			if(leastStar){
 						try{

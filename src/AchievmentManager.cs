@@ -14,6 +14,8 @@ public class AchievmentManager : Singleton<Achivment> {
 						void Awake()
 						{
 							achievement = Singleton<Achivment>.Instance.GetOrAddComponent<Achivment>();
+							// Sends again what was earned while the games service was offline.
+							achievement.chec_unotified_achievements();
 						}
 						
 						protected AchievmentManager(){}

@@ -36,7 +36,7 @@ public class AchivmentList {
 	
 	
 								//frenezy achivement definitions
-								public const string CANDY_FRENEZY = "achievement_candy_frenzy";
+								public const string CANDY_FRENEZY = "achievement_candy_frenezy";
 								public const string BALL_FRENEZY = "achievement_balls_frenezy";
 								public const int CANDY_FRENEZY_TOTAL = 50;
 								public const int BALL_FRENEZY_TOTAL = 50;

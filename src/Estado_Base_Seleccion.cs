@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Base for tutorial selection states. Start clears both display flags, and Salir removes the
-/// message panel.
+/// Base for tutorial selection states. Each subclass is a single shared instance, so Start resets
+/// the stage and both display flags; Salir removes the message panel.
 /// </summary>
 public abstract class Estado_Base_Seleccion {
 	
@@ -17,6 +17,7 @@ public abstract class Estado_Base_Seleccion {
 	
 	public void Start(ManagerSeleccionNivel_Tutorial manager){
 		
+		etapa = ETAPA_SELECCION.MOSTRANDO_MENSAJE_INICIAL;
 		mostrarMSJ = false;	
 		mostrarMask = false;
 	}

@@ -57,14 +57,14 @@ public class ItemEvent : MonoBehaviour {
 						renderer.enabled = false;
 						// increment collected ball
 						int latest =  PlayerPrefs.GetInt(item + EventFrenezyElement.LEVEL + Application.loadedLevel);
-						// Per-level counter key, e.g. achievement_candy_frenzy + LEVEL + 3;
+						// Per-level counter key, e.g. achievement_candy_frenezy + LEVEL + 3;
 						// CandyFrenezy reads this same key to skip collected candies.
 						PlayerPrefs.SetInt(item + EventFrenezyElement.LEVEL + Application.loadedLevel, latest+ 1);
 						// set collected ball for level
 						PlayerPrefs.SetInt(_code , 1);
-						// Adds each level's count for indices 0 to 9 to current; e.g. 2 on level 1
-						// and 3 on level 4 add 5.
-						for(int i = 0,L = 10;i < L ; i++){
+						// Adds each level's count for build indices 1 to 10 to current; e.g. 2 on
+						// level 1 and 3 on level 10 add 5.
+						for(int i = 1,L = 10;i <= L ; i++){
 									current += PlayerPrefs.GetInt(item + EventFrenezyElement.LEVEL +  i);
 						}
 					  

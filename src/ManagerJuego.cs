@@ -433,28 +433,6 @@ public class ManagerJuego : MonoBehaviour
         // The bar fills at 0.2 per second, so a full bar takes 5 s.
         sliderResumen.value += Time.deltaTime / 5f;
 
-        //codigo de resumen que no deberia estar aqui
-        if(sliderResumen.value >= (enfermosSalvados/enfermosTotales) || sliderResumen.value >= 1f)
-        {
-            mostrandoResumen = false;
-            sistemaParticulasSliderResumen.particleSystem.Stop();
-            // nroDeEstrellasParaGanarNivel must be 1 to 3 or this index is out of range. The star
-            // checks below run after this one in the same frame, so a star crossed on the final
-            // frame is not yet counted here.
-            if (estrellas[nroDeEstrellasParaGanarNivel-1])
-            {
-                botonAvanzar.GetComponent<UISprite>().spriteName = "BotonPlay";
-            }
-            else
-            {
-                botonAvanzar.GetComponent<UISprite>().spriteName = "BotonReiniciarNivel";
-            }
-            botonAvanzar.gameObject.SetActive(true);
-            // The bar stops filling here but the star checks below still run, so cantEstrellas is
-            // saved before a star reached on this last frame is counted.
-            GuardarDatosResumen();
-        }
-
         // Thresholds 0.3 / 0.6 / 0.9 match the 30 / 60 / 90 % used for enfermosNecesariosSalvar;
         // each star is granted only once thanks to its flag.
         if (!estrellas[0] && sliderResumen.value >= 0.3)
@@ -516,6 +494,28 @@ public class ManagerJuego : MonoBehaviour
                 default:
                     break;
             }
+        }
+
+        //codigo de resumen que no deberia estar aqui
+        if(sliderResumen.value >= (enfermosSalvados/enfermosTotales) || sliderResumen.value >= 1f)
+        {
+            mostrandoResumen = false;
+            sistemaParticulasSliderResumen.particleSystem.Stop();
+            // nroDeEstrellasParaGanarNivel must be 1 to 3 or this index is out of range. The star
+            // checks above have already run in this frame, so a star crossed on the final frame
+            // is counted here.
+            if (estrellas[nroDeEstrellasParaGanarNivel-1])
+            {
+                botonAvanzar.GetComponent<UISprite>().spriteName = "BotonPlay";
+            }
+            else
+            {
+                botonAvanzar.GetComponent<UISprite>().spriteName = "BotonReiniciarNivel";
+            }
+            botonAvanzar.gameObject.SetActive(true);
+            // The bar stops filling here, and cantEstrellas already counts a star reached on this
+            // last frame.
+            GuardarDatosResumen();
         }
     }
 
