@@ -75,10 +75,6 @@ public class ManagerTutorial : MonoBehaviour
 	public void ActivarBotonNro(bool activar, int nroBoton)
 	{
 		botones[nroBoton].isEnabled = activar;
-		if (!activar)
-		{
-			AnimarBotonNro(false, nroBoton);
-		}
 	}
 
 	/// <summary>Starts or stops the pulse (a TweenPosition) that points the player to a button.</summary>

@@ -29,10 +29,7 @@ namespace UnityEngine
         {
             Time.deltaTime = Step;
             Time.time += Step;
-            var live = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
-            foreach (var b in live)
-                if (!b.started && Runs(b)) { b.started = true; Send(b, "Start"); }
-            foreach (var b in live)
+            foreach (var b in StartPass())
                 if (b.started && Runs(b)) Send(b, "Update");
             foreach (var i in invokes.Where(i => i.at <= Time.time + 1e-4f).ToList())
             {
@@ -43,7 +40,16 @@ namespace UnityEngine
             toDestroy.Clear();
             Input.down.Clear();
             Input.up.Clear();
-            if (pendingLevel != null) LoadPending();
+            if (pendingLevel != null) { LoadPending(); StartPass(); }
+        }
+
+        /// <summary>Start reaches each live behaviour before its first Update; a loaded scene gets it before the host's next input.</summary>
+        static List<MonoBehaviour> StartPass()
+        {
+            var live = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+            foreach (var b in live)
+                if (!b.started && Runs(b)) { b.started = true; Send(b, "Start"); }
+            return live;
         }
 
         static bool Runs(Behaviour b) => !b.destroyed && b.enabled && b.gameObject.activeInHierarchy;
@@ -277,6 +283,7 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
         public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
         public T[] GetComponentsInChildren<T>() =>
             activeInHierarchy ? transform.Subtree(true).SelectMany(t => t.gameObject.components.OfType<T>()).ToArray() : new T[0];
