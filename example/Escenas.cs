@@ -190,13 +190,14 @@ public static class Escenas
 		juego.botonAvanzar.gameObject.SetActive(false);
 		juego.labelEstrellasNecesarias = Label("LabelEstrellasNecesarias");
 
-		// The intro notice's table holds an icon per patient needed; the HUD table one per patient.
+		// Ten icons in each table, the most a level has: the intro shows one per patient needed,
+		// the HUD one per patient.
 		juego.panelAvisoInicial = Obj("PanelAvisoInicial", 0, 20, activo: false);
 		var tablaAviso = Hijo(juego.panelAvisoInicial, "TablaAvisoInicial");
 		tablaAviso.AddComponent<UITable>();
 		var tablaEnfermos = Obj("TablaEnfermos");
 		juego.tableEnfermosGUI = tablaEnfermos.AddComponent<UITable>();
-		for (int i = 1; i <= 3; i++)
+		for (int i = 1; i <= 10; i++)
 		{
 			Hijo(tablaAviso, "IconoAviso" + i);
 			Hijo(tablaEnfermos, "IconoEnfermo" + i).AddComponent<UISprite>();
@@ -234,13 +235,13 @@ public static class Escenas
 		var esquinas = new[] { new Vector3(100, 0, 0), new Vector3(140, 0, 0), new Vector3(140, 0, 40), new Vector3(100, 0, 40) };
 		foreach (var esquina in esquinas) path.AgregarNodo().transform.position = esquina;
 
-		var vehiculo = Obj("Vehiculo", tag: "Vehiculo");
+		var vehiculo = Obj("Vehiculo", 100, 0, 0, "Vehiculo");
 		vehiculo.AddComponent<SteerForPathSimplified>();
 		vehiculo.AddComponent<AutonomousVehicle>().MaxSpeed = 8f;
 		vehiculo.AddComponent<ControlDeVehiculo>().path = path;
 		Hijo(vehiculo, "ModeloVehiculo").AddComponent<Animator>();
 
-		var caminante = Obj("Caminante", tag: "Caminante");
+		var caminante = Obj("Caminante", 100, 0, 0, "Caminante");
 		caminante.AddComponent<SteerForPathSimplified>();
 		var biped = caminante.AddComponent<Biped>();
 		biped.MaxSpeed = 2f;

@@ -2,6 +2,7 @@
 // the scenes (Escenas), runs frames and takes a player's actions as typed commands, one a line.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -43,7 +44,10 @@ public static class Program
 			case "call": Call(Find(w[1]), w[2], w.Skip(3).ToArray()); break;
 			case "touch": Engine.Touch(Find(w[1]), Find(w[2])); break;
 			case "tilt": Input.acceleration = new Vector3(float.Parse(w[1]), 0, 0); break;
-			case "show": Show(Find(w[1])); break;
+			case "show":
+				var same = Engine.Objects.Where(o => o.name == w[1]).ToList();
+				foreach (var go in same.Count > 0 ? same : new List<GameObject> { Find(w[1]) }) Show(go);
+				break;
 			case "prefs":
 				foreach (var p in PlayerPrefs.All) Console.WriteLine("  " + p.Key + " = " + p.Value);
 				break;
@@ -82,7 +86,9 @@ public static class Program
 
 	static void Show(GameObject go)
 	{
-		Console.WriteLine(go.name + " active=" + go.activeInHierarchy + " position=" + go.transform.position + " forward=" + go.transform.forward + " tag=" + go.tag);
+		var children = go.GetComponentsInChildren<Transform>().Where(t => t.parent == go.transform).Select(t => t.name);
+		Console.WriteLine(go.name + " active=" + go.activeInHierarchy + " position=" + go.transform.position + " forward=" + go.transform.forward
+			+ " tag=" + go.tag + " children=[" + string.Join(", ", children) + "]");
 		foreach (var c in go.GetComponents<Component>().Where(c => !(c is Transform)))
 		{
 			var values = c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => f.DeclaringType != typeof(Component))

@@ -17,7 +17,7 @@ namespace DorteVel
 			decimal anterior = Unibiller.GetCurrencyBalance(moneda);
 			Unibiller.CreditBalance(moneda, puntajeAModificar);
 			decimal actual = Unibiller.GetCurrencyBalance(moneda);
-			labelPuntaje.text = actual.ToString();
+			labelPuntaje.text = actual.ToString("0");
 
 			NotificarSiAlcanzo(anterior, actual, AchivmentList.GOLDA_A_AMOUNT, AchivmentList.GOLD_A_COLLECTED);
 			NotificarSiAlcanzo(anterior, actual, AchivmentList.GOLDA_B_AMOUNT, AchivmentList.GOLD_B_COLLECTED);
