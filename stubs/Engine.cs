@@ -201,7 +201,6 @@ namespace UnityEngine
             go.keep = true;
         }
 
-        public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
         public static Object FindObjectOfType(Type type) =>
             Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).FirstOrDefault(type.IsInstanceOfType);
 
@@ -305,7 +304,6 @@ namespace UnityEngine
         public Collider collider => GetComponent<Collider>();
         public Renderer renderer => GetComponent<Renderer>();
         public Rigidbody rigidbody => GetComponent<Rigidbody>();
-        public ParticleSystem particleSystem => GetComponent<ParticleSystem>();
         /// <summary>Called on a copy made by Instantiate, once its references point into the copy.</summary>
         protected internal virtual void Cloned() { }
     }
@@ -370,7 +368,6 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public bool isPlaying = true;
-        public void Play() => isPlaying = true;
         public void Stop() => isPlaying = false;
     }
 
@@ -475,7 +472,7 @@ namespace UnityEngine
         public static float time { get; internal set; }
     }
 
-    public enum KeyCode { Escape, Return, Space }
+    public enum KeyCode { Escape }
 
     public static class Input
     {

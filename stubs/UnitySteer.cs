@@ -10,16 +10,15 @@ namespace UnitySteer
         Vector3 MapPathDistanceToPoint(float distance);
     }
 
+    /// <summary>The radius is accepted; these vehicles follow the points exactly.</summary>
     public class Vector3Pathway : IPathway
     {
         readonly Vector3[] points;
         readonly bool cyclic;
-        public float Radius;
 
         public Vector3Pathway(Vector3[] points, float radius, bool cyclic)
         {
             this.points = points;
-            Radius = radius;
             this.cyclic = cyclic;
         }
 

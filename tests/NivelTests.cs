@@ -73,6 +73,14 @@ public class NivelTests
 		Assert.Equal(Go("PosicionInPausa").transform.position, Go("PanelPausa").transform.position);
 		Wait(20);
 		Assert.Equal("EnfermoPerdido", Sprite("IconoEnfermo1"));
+
+		juego.ReiniciarNivel();
+		Wait(2);
+		Assert.NotSame(juego, Get<ManagerJuego>("Juego"));
+		Assert.Equal("Nivel_1", Application.loadedLevelName);
+		Get<ManagerJuego>("Juego").VolverAlMenuPrincipal();
+		Wait(2);
+		Assert.Equal(Escenas.MenuPrincipal, Application.loadedLevelName);
 	}
 
 	[Theory]
