@@ -75,7 +75,7 @@ namespace UnityEngine
         /// <summary>Takes an object out of the scene, as a prefab asset that Instantiate copies.</summary>
         public static GameObject Prefab(GameObject go)
         {
-            foreach (var t in go.transform.Subtree()) objects.Remove(t.gameObject);
+            foreach (var t in go.transform.Subtree()) { objects.Remove(t.gameObject); t.gameObject.asset = true; }
             return go;
         }
 
@@ -248,7 +248,7 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         public string tag = "Untagged";
-        internal bool active = true, keep;
+        internal bool active = true, keep, asset;
         internal readonly List<Component> components = new List<Component>();
         public Transform transform { get; }
 
@@ -261,7 +261,7 @@ namespace UnityEngine
         }
 
         public bool activeSelf => active;
-        public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        public bool activeInHierarchy => active && !destroyed && !asset && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool value)
         {
