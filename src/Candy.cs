@@ -1,18 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// A candy of the candy frenzy: the player's touch collects it, shows the count on its floating
-/// label and steps the frenzy achievement.
+/// A candy of the candy frenzy, collected by the player's touch.
 /// </summary>
 public class Candy : ItemEvent
 {
 	void OnTriggerEnter(Collider otro)
 	{
-		if (otro.tag == JUGADOR_TAG)
-		{
-			colleceted(AchivmentList.CANDY_FRENEZY);
-			_textlabel.text = current.ToString() + "/" + AchivmentList.CANDY_FRENEZY_TOTAL.ToString();
-			Singleton<Achivment>.Instance.doNotify(AchivmentList.CANDY_FRENEZY);
-		}
+		pickUp(otro, AchivmentList.CANDY_FRENEZY, AchivmentList.CANDY_FRENEZY_TOTAL);
 	}
 }

@@ -73,6 +73,19 @@ public class ItemEvent : MonoBehaviour {
 
 
 				/// <summary>
+				/// The player's touch collects the item under its frenzy name, shows how many of that
+				/// kind are collected on the floating label and steps the frenzy achievement.
+				/// </summary>
+				protected void pickUp(Collider other, string item, int total)
+				{
+						if(other.tag == JUGADOR_TAG){
+									colleceted(item);
+									_textlabel.text = current.ToString() + "/" + total.ToString();
+									Singleton<Achivment>.Instance.doNotify(item);
+						}
+				}
+
+				/// <summary>
 				/// Item this instance.
 				/// </summary>
 				public void item()
