@@ -31,6 +31,8 @@ public static class Program
 			try { Run(line.Split(' ', StringSplitOptions.RemoveEmptyEntries)); }
 			catch (Exception e) { Console.WriteLine("error: " + (e is TargetInvocationException t ? t.InnerException : e).Message); }
 		}
+		// As Unity does when the application quits.
+		PlayerPrefs.Save();
 	}
 
 	static void Run(string[] w)

@@ -10,8 +10,7 @@ public class AchievementLevel : Observer {
 		}
 
 		/// <summary>
-		/// Only levels 1 to 10 are handled; the tutorial and all-levels names pass through with no
-		/// effect.
+		/// Handles levels 1 to 10, all levels done and the tutorial completed.
 		/// </summary>
 		public override void onNotify(string evento)
 		{ bool didAchieve = false;
@@ -27,6 +26,8 @@ public class AchievementLevel : Observer {
 						case AchivmentList.LEVEL_8_COMPLETED: didAchieve = true; break;
 						case AchivmentList.LEVEL_9_COMPLETED: didAchieve = true; break;
 						case AchivmentList.LEVEL_10_COMPLETED: didAchieve = true; break;
+						case AchivmentList.ALL_LEVELS_DONE: didAchieve = true; break;
+						case AchivmentList.LEVEL_TUTORIAL_COMPLETED: didAchieve = true; break;
 				
 				}
 		

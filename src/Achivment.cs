@@ -70,7 +70,7 @@ public class Achivment : Singleton<Achivment>{
 			// GetNamedItem returns null when the attribute is absent, so every entry must carry a
 			// name attribute.
 			string key = entry.Attributes.GetNamedItem("name").InnerText;
-			if(key.Contains("achievement_level"))
+			if(key.Contains("achievement_level") || key.Contains("achievement_all_levels") || key.Contains("achievement_tutorial"))
 			{
 				// Indexer assignment keeps the last value when a name repeats, where Add would
 				// throw.

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Last driving state: after the drop-off it shows the closing message; on the button it saves
-/// JUGO_TUTORIAL, which the main menu reads, and loads the level-select tutorial.
+/// JUGO_TUTORIAL, which the main menu reads, notifies the tutorial achievement and loads the
+/// level-select tutorial.
 /// </summary>
 public class Estado_BajandoEnfermo:Estado_Base,Estados_Tutorial
 {
@@ -26,6 +27,7 @@ public class Estado_BajandoEnfermo:Estado_Base,Estados_Tutorial
                 {
                     etapa = ETAPA.MOSTRANDO_MENSAJE_FINAL;
                     PlayerPrefs.SetInt(claveTutorial, 1);
+                    Singleton<Achivment>.Instance.doNotify(AchivmentList.LEVEL_TUTORIAL_COMPLETED);
                     PlayerPrefs.Save();
                     manager.mensajes.QuitarPanel();
                     manager.CargarNivel("Escena_Tutorial_Seleccion_Nivel");

@@ -32,15 +32,15 @@ public class LogrosTests
 	{
 		Open(Escenas.MenuPrincipal);
 		GoogleGamesBinding.Offline = true;
-		Notify(AchivmentList.LEVEL_2_COMPLETED);
+		Notify(AchivmentList.ALL_LEVELS_DONE);
 		Notify(AchivmentList.STARS_3_4_COMPLETED);
 		GoogleGamesBinding.Offline = false;
 		Assert.Empty(Calls);
-		Assert.Equal(1, PlayerPrefs.GetInt(AchivmentList.LEVEL_2_COMPLETED));
+		Assert.Equal(1, PlayerPrefs.GetInt(AchivmentList.ALL_LEVELS_DONE));
 
 		Application.LoadLevel(Escenas.MenuPrincipal);
 		Engine.Frame();
-		Assert.Equal(new[] { "unlock ACHIEVEMENT_ID_STARS_4", "unlock ACHIEVEMENT_ID_LEVEL_2" }, Calls);
+		Assert.Equal(new[] { "unlock ACHIEVEMENT_ID_STARS_4", "unlock ACHIEVEMENT_ID_ALL_LEVELS" }, Calls);
 	}
 
 	[Fact]

@@ -6,7 +6,7 @@ using static Host;
 public class NivelTests
 {
 	[Fact]
-	public void APatientPickedUpAndLeftAtTheHospitalPassesTheLevelWithOneStar()
+	public void APatientPickedUpAndLeftAtTheHospitalPassesTheLevelWithOneStarAndTheLastLevelLeadsToTheMenu()
 	{
 		var juego = Level(1);
 		decimal gold = Unibiller.GetCurrencyBalance("gold");
@@ -45,6 +45,31 @@ public class NivelTests
 		Assert.Equal(1, PlayerPrefs.GetInt("achievement_level_1_completed"));
 		Wait(2);
 		Assert.Equal(Escenas.SeleccionDeNivel, Application.loadedLevelName);
+
+		var ultimo = Level(10);
+		SaveEach(ultimo, 3);
+		ultimo.ComenzarProcesadoResumen();
+		Wait(10);
+		Assert.True(Go("Estrella3").activeSelf);
+		Get<UIButton>("BotonAvanzar").OnClick();
+		Assert.Contains("unlock ACHIEVEMENT_ID_LEVEL_10", Calls);
+		Assert.Contains("unlock ACHIEVEMENT_ID_ALL_LEVELS", Calls);
+		Assert.Equal(1, PlayerPrefs.GetInt(AchivmentList.ALL_LEVELS_DONE));
+		Wait(2);
+		Assert.Equal(Escenas.MenuPrincipal, Application.loadedLevelName);
+	}
+
+	/// <summary>Each patient in turn is picked up as they call and left at the hospital.</summary>
+	static void SaveEach(ManagerJuego juego, int count)
+	{
+		for (int i = 1; i <= count; i++)
+		{
+			Wait(2.05f);
+			Engine.Touch(Go("Ambulancia"), Go("Enfermo" + i));
+			juego.TerminoDeSubirEnfermo();
+			Engine.Touch(Go("Ambulancia"), Go("Hospital"));
+			juego.TerminoDeBajarEnfermo();
+		}
 	}
 
 	[Fact]
@@ -121,14 +146,7 @@ public class NivelTests
 		juego.ActivarPanelAvisoInicial();
 		juego.ActivarPanelesJuego();
 		juego.IniciarJuego();
-		for (int i = 1; i <= 3; i++)
-		{
-			Wait(2.05f);
-			Engine.Touch(Go("Ambulancia"), Go("Enfermo" + i));
-			juego.TerminoDeSubirEnfermo();
-			Engine.Touch(Go("Ambulancia"), Go("Hospital"));
-			juego.TerminoDeBajarEnfermo();
-		}
+		SaveEach(juego, 3);
 		Wait(30);
 		juego.ComenzarProcesadoResumen();
 		Wait(3);

@@ -66,6 +66,8 @@ public class TutorialTests
 		Assert.False(PlayerPrefs.HasKey("JUGO_TUTORIAL"));
 		Answer(3);
 		Assert.Equal(1, PlayerPrefs.GetInt("JUGO_TUTORIAL"));
+		Assert.Contains("unlock ACHIEVEMENT_ID_TUTORIAL", Calls);
+		Assert.Equal(1, PlayerPrefs.GetInt(AchivmentList.LEVEL_TUTORIAL_COMPLETED));
 		Assert.Equal(Escenas.TutorialSeleccion, Application.loadedLevelName);
 	}
 
