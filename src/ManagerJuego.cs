@@ -316,11 +316,11 @@ public class ManagerJuego : MonoBehaviour
 
                     TweenTransform tween1 = TweenTransform.Begin(panelDer.gameObject, duracionAnimacionPausa / 2f, posicionOutGUI);
                     tween1.from = posicionOutGUI;
-                    tween1.to = posicionOutPausa;
+                    tween1.to = posicionInPausa;
 
                     tween1 = TweenTransform.Begin(panelIzq.gameObject, duracionAnimacionPausa / 2f, posicionOutGUI);
                     tween1.from = posicionOutGUI;
-                    tween1.to = posicionOutPausa;
+                    tween1.to = posicionInPausa;
                 } 
             break;
             case ETAPA_JUEGO.MOSTRANDO_RESUMEN:

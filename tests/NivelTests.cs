@@ -96,6 +96,8 @@ public class NivelTests
 		Assert.True(Get<Rigidbody>("Ambulancia").velocity.magnitude > 1f);
 		Assert.NotEqual(reloj, Text("Reloj"));
 		Assert.Equal(Go("PosicionInPausa").transform.position, Go("PanelPausa").transform.position);
+		// The side panels are back where the next pause slides them from.
+		Assert.Equal(Go("PosicionInPausa").transform.position, Go("PanelDer").transform.position);
 		Wait(20);
 		Assert.Equal("EnfermoPerdido", Sprite("IconoEnfermo1"));
 
