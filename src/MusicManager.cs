@@ -32,8 +32,8 @@ public class MusicManager : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{	
-		// The fader disables itself in its Start and after each fade. This keeps it enabled; when
-		// idle its Update does nothing.
+		// The fader disables itself in its Start when idle and after each fade. This keeps it
+		// enabled; when idle its Update does nothing.
 		if(!fade.enabled)	fade.enabled = true;
 	}
 	

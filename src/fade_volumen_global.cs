@@ -17,7 +17,7 @@ public class fade_volumen_global : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		this.enabled = false;	
+		if(tipoFade == TIPO_FADE.NADA)	this.enabled = false;	
 	}
 	
 	// Update is called once per frame
@@ -57,8 +57,8 @@ public class fade_volumen_global : MonoBehaviour {
 	public void PlayFadeGlobalVolume(float duracion, TIPO_FADE tipo)
 	{
 		this.enabled = true;
+		if(tipoFade == TIPO_FADE.NADA)	volOriginal = AudioListener.volume;
 		tipoFade = tipo;
-		volOriginal = AudioListener.volume;
 		duracionFade = duracion;
 		
 		if(tipo == TIPO_FADE.FADE_IN)

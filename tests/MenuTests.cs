@@ -12,6 +12,9 @@ public class MenuTests
 		Get<ManagerMenuPrincipal>("Menu").MostrarSeleccionDeNivel();
 		Wait(2);
 		Assert.Equal(Escenas.TutorialManejo, Application.loadedLevelName);
+		// Play was pressed during the menu's fade-in: the tutorial's music still comes up to full.
+		Wait(4);
+		Assert.Equal(1f, AudioListener.volume);
 
 		Open(Escenas.MenuPrincipal, ("JUGO_TUTORIAL", 1));
 		var menu = Get<ManagerMenuPrincipal>("Menu");
