@@ -91,8 +91,8 @@ public class ItemEvent : MonoBehaviour {
 				public void item()
 				{
 						// apaguese
-						label.GetComponent<UILabel>().enabled = false;
-						label.GetComponent<TweenPosition>().enabled = false;
+						_label.GetComponent<UILabel>().enabled = false;
+						_label.GetComponent<TweenPosition>().enabled = false;
 						// destroy
 						Destroy (gameObject);
 						// Destroy takes effect at the end of the frame, so the component and then

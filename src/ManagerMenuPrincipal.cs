@@ -134,10 +134,10 @@ public class ManagerMenuPrincipal : MonoBehaviour {
         tween.to = posicionOutPanelPrincipal;
 
 		musicManager.PlayMusicaConFadeOutGlobal(duracionFadeMusica/3, false);
-		nombreNivel = "Escena_Tutorial_build";
 
 		if(!cargando)
 		{
+			nombreNivel = "Escena_Tutorial_build";
 			Invoke("CargarLevel",duracionFadeMusica/3);
 			cargando = true;
 		}
@@ -174,9 +174,9 @@ public class ManagerMenuPrincipal : MonoBehaviour {
 			break;
             case ETAPA_MENU.SELECCION_DE_NIVEL:
 				musicManager.PlayMusicaConFadeOutGlobal(duracionFadeMusica/4, false);
-				nombreNivel = "Escena_Seleccion_De_Nivel";
 				if(!cargando)
 				{
+                    nombreNivel = "Escena_Seleccion_De_Nivel";
                     // Level select loads straight through Application.LoadLevel, without the
                     // blinds transition, once the quarter-length fade ends (1 s with the default 4
                     // s).
