@@ -122,33 +122,33 @@ public class Achivment : Singleton<Achivment>{
 						/// </summary>
 						public void chec_unotified_achievements()
 						{
-									check("achievement_500_of_gold");
-									check("achievement_2500_of_gold");
-									check("achievement_10000_of_gold");
-									check("achievement_25000_of_gold");
-									check("achievement_3_stars__1");
-									check("achievement_3_stars__2");
-						            check("achievement_3_stars__3");
-									check("achievement_3_stars__4");
-									check("achievement_3_stars__5");
-									check("achievement_3_stars__6");
-									check("achievement_3_stars__7");
-									check("achievement_3_stars__8");
-									check("achievement_3_stars__9");
-									check("achievement_3_stars__10");
-									check("achievement_level_1_completed");
-									check("achievement_level_2_completed");
-									check("achievement_level_3_completed");
-									check("achievement_level_4_completed");
-									check("achievement_level_5_completed");
-									check("achievement_level_6_completed");
-									check("achievement_level_7_completed");
-									check("achievement_level_8_completed");
-									check("achievement_level_9_completed");
-									check("achievement_level_10_completed");
-									check("achievement_tutorial_completed");
-									check("achievement_3_stars__all");
-									check("achievement_all_levels_done");
+									check(AchivmentList.GOLD_A_COLLECTED);
+									check(AchivmentList.GOLD_B_COLLECTED);
+									check(AchivmentList.GOLD_C_COLLECTED);
+									check(AchivmentList.GOLD_D_COLLECTED);
+									check(AchivmentList.STARS_3_1_COMPLETED);
+									check(AchivmentList.STARS_3_2_COMPLETED);
+						            check(AchivmentList.STARS_3_3_COMPLETED);
+									check(AchivmentList.STARS_3_4_COMPLETED);
+									check(AchivmentList.STARS_3_5_COMPLETED);
+									check(AchivmentList.STARS_3_6_COMPLETED);
+									check(AchivmentList.STARS_3_7_COMPLETED);
+									check(AchivmentList.STARS_3_8_COMPLETED);
+									check(AchivmentList.STARS_3_9_COMPLETED);
+									check(AchivmentList.STARS_3_10_COMPLETED);
+									check(AchivmentList.LEVEL_1_COMPLETED);
+									check(AchivmentList.LEVEL_2_COMPLETED);
+									check(AchivmentList.LEVEL_3_COMPLETED);
+									check(AchivmentList.LEVEL_4_COMPLETED);
+									check(AchivmentList.LEVEL_5_COMPLETED);
+									check(AchivmentList.LEVEL_6_COMPLETED);
+									check(AchivmentList.LEVEL_7_COMPLETED);
+									check(AchivmentList.LEVEL_8_COMPLETED);
+									check(AchivmentList.LEVEL_9_COMPLETED);
+									check(AchivmentList.LEVEL_10_COMPLETED);
+									check(AchivmentList.LEVEL_TUTORIAL_COMPLETED);
+									check(AchivmentList.STARS_ALL_COMPLETED);
+									check(AchivmentList.ALL_LEVELS_DONE);
 		}
 
 

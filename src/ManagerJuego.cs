@@ -462,34 +462,34 @@ public class ManagerJuego : MonoBehaviour
             switch (Application.loadedLevel)
             {
                 case 1:
-                    Singleton<Achivment>.Instance.doNotify("achievement_3_stars__1");
+                    Singleton<Achivment>.Instance.doNotify(AchivmentList.STARS_3_1_COMPLETED);
                     break;
                 case 2:
-                    Singleton<Achivment>.Instance.doNotify("achievement_3_stars__2");
+                    Singleton<Achivment>.Instance.doNotify(AchivmentList.STARS_3_2_COMPLETED);
                     break;
                 case 3:
-                    Singleton<Achivment>.Instance.doNotify("achievement_3_stars__3");
+                    Singleton<Achivment>.Instance.doNotify(AchivmentList.STARS_3_3_COMPLETED);
                     break;
                 case 4:
-                    Singleton<Achivment>.Instance.doNotify("achievement_3_stars__4");
+                    Singleton<Achivment>.Instance.doNotify(AchivmentList.STARS_3_4_COMPLETED);
                     break;
                 case 5:
-                    Singleton<Achivment>.Instance.doNotify("achievement_3_stars__5");
+                    Singleton<Achivment>.Instance.doNotify(AchivmentList.STARS_3_5_COMPLETED);
                     break;
                 case 6:
-                    Singleton<Achivment>.Instance.doNotify("achievement_3_stars__6");
+                    Singleton<Achivment>.Instance.doNotify(AchivmentList.STARS_3_6_COMPLETED);
                     break;
                 case 7:
-                    Singleton<Achivment>.Instance.doNotify("achievement_3_stars__7");
+                    Singleton<Achivment>.Instance.doNotify(AchivmentList.STARS_3_7_COMPLETED);
                     break;
                 case 8:
-                    Singleton<Achivment>.Instance.doNotify("achievement_3_stars__8");
+                    Singleton<Achivment>.Instance.doNotify(AchivmentList.STARS_3_8_COMPLETED);
                     break;
                 case 9:
-                    Singleton<Achivment>.Instance.doNotify("achievement_3_stars__9");
+                    Singleton<Achivment>.Instance.doNotify(AchivmentList.STARS_3_9_COMPLETED);
                     break;
                 case 10:
-                    Singleton<Achivment>.Instance.doNotify("achievement_3_stars__10");
+                    Singleton<Achivment>.Instance.doNotify(AchivmentList.STARS_3_10_COMPLETED);
                     break;
                 default:
                     break;
@@ -549,9 +549,9 @@ public class ManagerJuego : MonoBehaviour
 				// Loading waits for the music fade-out, a third of duracionFadeSonido, e.g. 5/3 ≈
 				// 1.67 s.
 				Invoke("CargarScreen",duracionFadeSonido/3);
-				Singleton<Achivment>.Instance.doNotify("achievement_level_10_completed");
-				Singleton<Achivment>.Instance.doNotify("achievement_all_levels_done");
-				Singleton<Achivment>.Instance.doNotify("leaderboard_score_table");
+				Singleton<Achivment>.Instance.doNotify(AchivmentList.LEVEL_10_COMPLETED);
+				Singleton<Achivment>.Instance.doNotify(AchivmentList.ALL_LEVELS_DONE);
+				Singleton<Achivment>.Instance.doNotify(AchivmentList.LEADERBOARD_SCORE_1);
             
             }
             else
@@ -559,31 +559,31 @@ public class ManagerJuego : MonoBehaviour
 				switch (Application.loadedLevel) {
 				////achievements: 
 				case 1:
-					Singleton<Achivment>.Instance.doNotify ("achievement_level_1_completed");
+					Singleton<Achivment>.Instance.doNotify (AchivmentList.LEVEL_1_COMPLETED);
 					break;
 				case 2:
-					Singleton<Achivment>.Instance.doNotify ("achievement_level_2_completed");
+					Singleton<Achivment>.Instance.doNotify (AchivmentList.LEVEL_2_COMPLETED);
 					break;
 				case 3:
-					Singleton<Achivment>.Instance.doNotify ("achievement_level_3_completed");
+					Singleton<Achivment>.Instance.doNotify (AchivmentList.LEVEL_3_COMPLETED);
 					break;
 				case 4:
-					Singleton<Achivment>.Instance.doNotify ("achievement_level_4_completed");
+					Singleton<Achivment>.Instance.doNotify (AchivmentList.LEVEL_4_COMPLETED);
 					break;
 				case 5:
-					Singleton<Achivment>.Instance.doNotify ("achievement_level_5_completed");
+					Singleton<Achivment>.Instance.doNotify (AchivmentList.LEVEL_5_COMPLETED);
 					break;
 				case 6:
-					Singleton<Achivment>.Instance.doNotify ("achievement_level_6_completed");
+					Singleton<Achivment>.Instance.doNotify (AchivmentList.LEVEL_6_COMPLETED);
 					break;
 				case 7:
-					Singleton<Achivment>.Instance.doNotify ("achievement_level_7_completed");
+					Singleton<Achivment>.Instance.doNotify (AchivmentList.LEVEL_7_COMPLETED);
 					break;
 				case 8:
-					Singleton<Achivment>.Instance.doNotify ("achievement_level_8_completed");
+					Singleton<Achivment>.Instance.doNotify (AchivmentList.LEVEL_8_COMPLETED);
 					break;
 				case 9:
-					Singleton<Achivment>.Instance.doNotify ("achievement_level_9_completed");
+					Singleton<Achivment>.Instance.doNotify (AchivmentList.LEVEL_9_COMPLETED);
 					break;
 				default:
 					break;
