@@ -23,8 +23,7 @@ public class Estado_MostrandoRotacion:Estado_Base,Estados_Tutorial
         dobloIzq = dobloDer = false;
         // Keeps a copy of the starting forward direction; the angle of each turn is measured from
         // it.
-        anguloOriginal = new Vector3(manager.ambulanciaJugador.transform.forward.x, manager.ambulanciaJugador.transform.forward.y,
-                                      manager.ambulanciaJugador.transform.forward.z);
+        anguloOriginal = manager.ambulanciaJugador.transform.forward;
 	}
 
 	public void Ejecutar(ManagerTutorial manager)

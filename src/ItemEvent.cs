@@ -64,7 +64,7 @@ public class ItemEvent : MonoBehaviour {
 						PlayerPrefs.SetInt(_code , 1);
 						// Adds each level's count for build indices 1 to 10 to current; e.g. 2 on
 						// level 1 and 3 on level 10 add 5.
-						for(int i = 1,L = 10;i <= L ; i++){
+						for(int i = 1;i <= 10 ; i++){
 									current += PlayerPrefs.GetInt(item + EventFrenezyElement.LEVEL +  i);
 						}
 					  
