@@ -13,7 +13,7 @@ public class AchievementStars : Observer {
 	/// </summary>
 	public override void onNotify(string evento)
 	{ 
-		bool didAchieve = false,leastStar = false;
+		bool didAchieve = false,allThreeStars = false;
 		switch(evento){
 			case AchivmentList.STARS_3_1_COMPLETED: didAchieve = true; break;
 			case AchivmentList.STARS_3_2_COMPLETED: didAchieve = true; break;
@@ -31,21 +31,21 @@ public class AchievementStars : Observer {
 		if(didAchieve){
 			// The flag is saved before any unlock so that the replay can resend it.
 			PlayerPrefs.SetInt(evento, 1);		    	
-			leastStar = PlayerPrefs.GetInt(AchivmentList.STARS_3_1_COMPLETED) == 1;
-			leastStar = leastStar && PlayerPrefs.GetInt(AchivmentList.STARS_3_2_COMPLETED) == 1;
-			leastStar = leastStar && PlayerPrefs.GetInt(AchivmentList.STARS_3_3_COMPLETED) == 1;
-			leastStar = leastStar && PlayerPrefs.GetInt(AchivmentList.STARS_3_4_COMPLETED) == 1;
-			leastStar = leastStar && PlayerPrefs.GetInt(AchivmentList.STARS_3_5_COMPLETED) == 1;
-			leastStar = leastStar && PlayerPrefs.GetInt(AchivmentList.STARS_3_6_COMPLETED) == 1;
-			leastStar = leastStar && PlayerPrefs.GetInt(AchivmentList.STARS_3_7_COMPLETED) == 1;
-			leastStar = leastStar && PlayerPrefs.GetInt(AchivmentList.STARS_3_8_COMPLETED) == 1;
-			leastStar = leastStar && PlayerPrefs.GetInt(AchivmentList.STARS_3_9_COMPLETED) == 1;
-			leastStar = leastStar && PlayerPrefs.GetInt(AchivmentList.STARS_3_10_COMPLETED) == 1;
+			allThreeStars = PlayerPrefs.GetInt(AchivmentList.STARS_3_1_COMPLETED) == 1;
+			allThreeStars = allThreeStars && PlayerPrefs.GetInt(AchivmentList.STARS_3_2_COMPLETED) == 1;
+			allThreeStars = allThreeStars && PlayerPrefs.GetInt(AchivmentList.STARS_3_3_COMPLETED) == 1;
+			allThreeStars = allThreeStars && PlayerPrefs.GetInt(AchivmentList.STARS_3_4_COMPLETED) == 1;
+			allThreeStars = allThreeStars && PlayerPrefs.GetInt(AchivmentList.STARS_3_5_COMPLETED) == 1;
+			allThreeStars = allThreeStars && PlayerPrefs.GetInt(AchivmentList.STARS_3_6_COMPLETED) == 1;
+			allThreeStars = allThreeStars && PlayerPrefs.GetInt(AchivmentList.STARS_3_7_COMPLETED) == 1;
+			allThreeStars = allThreeStars && PlayerPrefs.GetInt(AchivmentList.STARS_3_8_COMPLETED) == 1;
+			allThreeStars = allThreeStars && PlayerPrefs.GetInt(AchivmentList.STARS_3_9_COMPLETED) == 1;
+			allThreeStars = allThreeStars && PlayerPrefs.GetInt(AchivmentList.STARS_3_10_COMPLETED) == 1;
 			
-			// leastStar is true only when all ten levels have their three-star flag; then the
+			// allThreeStars is true only when all ten levels have their three-star flag; then the
 			// all-stars and level-10 achievements are unlocked in place of evento.
 			// If the first unlock throws, the second is skipped.
-			if(leastStar){
+			if(allThreeStars){
 						try{
 							GoogleGamesBinding.DoUnlockAchievementImmediate(_aList[AchivmentList.STARS_ALL_COMPLETED]);
 							GoogleGamesBinding.DoUnlockAchievementImmediate(_aList[AchivmentList.STARS_3_10_COMPLETED]);

@@ -8,8 +8,8 @@ public class Frenezy : MonoBehaviour {
 				/// <summary>
 				/// Missing keys read as 0, so a level never played has no collected elements.
 				/// </summary>
-				protected int get_collected_ammount(string ammount)
+				protected int get_collected_ammount(string id)
 				{
-								return PlayerPrefs.GetInt(ammount);
+								return PlayerPrefs.GetInt(id);
 				}
 }

@@ -23,7 +23,7 @@ public class ItemEvent : MonoBehaviour {
 				/// <summary>
 				/// Generate items
 				/// </summary>
-				public void generate(string _c)
+				public void generate(string code)
 				{	// instanciate
 						_label = (GameObject)Instantiate(label, Vector3.zero, Quaternion.identity);
 						  // access to the UI label
@@ -38,7 +38,7 @@ public class ItemEvent : MonoBehaviour {
 						// set the callback method for the tween position
 						_tweenPosition.onFinished = OnFinishedEvents;
 						// define an item code;
-						_code = _c;
+						_code = code;
 						
 				}
 

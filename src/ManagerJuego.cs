@@ -661,10 +661,10 @@ public class ManagerJuego : MonoBehaviour
         UITable table = panelAvisoInicial.GetComponentInChildren<UITable>();
         // GetComponentsInChildren includes the table's own Transform at index 0, hence the +1 so
         // that exactly enfermosNecesariosSalvar icons remain.
-        Transform[] At = table.gameObject.GetComponentsInChildren<Transform>();
-        for(int i = enfermosNecesariosSalvar+1; i < At.Length; i++)
+        Transform[] transformsTabla = table.gameObject.GetComponentsInChildren<Transform>();
+        for(int i = enfermosNecesariosSalvar+1; i < transformsTabla.Length; i++)
         {
-            At[i].gameObject.SetActive(false);
+            transformsTabla[i].gameObject.SetActive(false);
         }
     }
 
